@@ -8,13 +8,14 @@ public class play : MonoBehaviour {
 	public refreshHiscore refresh;
 
 	/// <summary>
-	/// Shows a score of "0", starts play and clears restarting so anim_down stops removing
-	/// obstacles. Then it slides the menu away.
+	/// Shows a score of "0" and sets the points to 0, starts play and clears restarting so anim_down
+	/// stops removing obstacles. Then it slides the menu away.
 	/// </summary>
 	public void gameStart(){
 		refresh.refresh ();
 
 		GameObject.Find ("Main Camera").GetComponent<move_ball> ().text.text = "0";
+		GameObject.Find ("Main Camera").GetComponent<move_ball> ().ochki = 0;
 
 		GameObject.Find ("Main Camera").GetComponent<move_ball> ().play = true;
 		// РѕС‡РёС‰Р°РµРј

@@ -7,7 +7,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
-static class Program {
+public static class Program {
 
 	static move_ball ball;
 	static HiScore record;
@@ -52,8 +52,12 @@ static class Program {
 		if (record.transform.position.x < 10)
 			Console.WriteLine ("new record " + record.NewRecordScore.text + "! your name?");
 		Console.WriteLine ("menu x " + text (GameObject.Find ("Panel").transform.position.x) + " | main menu " + on (menu.glavMenu) + ", settings " + on (menu.nastroyki) + ", score table " + on (list.List1) + " | sound " + (music.sound.sound ? "on" : "off"));
-		var obstacles = UnityEngine.Object.FindObjectsOfType<anim_down> ();
-		Console.WriteLine ("ball x " + text (ball.ball.transform.position.x) + " | obstacles " + obstacles.Length + (obstacles.Length > 0 ? ", lowest at y " + text (obstacles.Min (o => o.transform.position.y)) : ""));
+		var obstacles = UnityEngine.Object.FindObjectsOfType<anim_down> ().OrderBy (o => o.transform.position.y).ToArray ();
+		var lowest = obstacles.Length > 0 ? ", lowest " + obstacles [0].name + " at y " + text (obstacles [0].transform.position.y) : "";
+		// The lowest obstacle's deadly parts, where they stand and how far they have turned.
+		foreach (var part in UnityEngine.Object.FindObjectsOfType<dead_trig> ().Where (d => Math.Abs (d.transform.position.y - obstacles [0].transform.position.y) < 0.01f))
+			lowest += ", " + part.name + " x " + text (part.transform.position.x) + " turn " + text (part.transform.rotation.z);
+		Console.WriteLine ("ball x " + text (ball.ball.transform.position.x) + " | obstacles " + obstacles.Length + lowest);
 		string row = null;
 		foreach (var g in GameObject.FindGameObjectsWithTag ("udalit")) {
 			if (g.name == "nom") {
@@ -65,7 +69,7 @@ static class Program {
 		if (row != null) Console.WriteLine (row);
 	}
 
-	static void Main () {
+	public static void Main () {
 		scene.build ();
 		var camera = GameObject.Find ("Main Camera");
 		ball = camera.GetComponent<move_ball> ();
@@ -99,6 +103,9 @@ static class Program {
 			case "gate": hit<Ochko_trig> (); break;
 			case "crash": hit<dead_trig> (); break;
 			case "name":
+				// The field and its OK button are on the record panel: out of view, nothing to type in.
+				if (record.transform.position.x >= 10)
+					break;
 				record.InputName.text = arg;
 				record.saveName ();
 				break;

@@ -220,7 +220,7 @@ namespace UnityEngine
 
 	public struct Quaternion
 	{
-		public float x, y, z, w;
+		public float z, w;
 	}
 
 	public static class Random

@@ -143,7 +143,7 @@ public class round : game {
 		crash ();
 		crash ();
 		Assert.False (ball.play);
-		Assert.Single (output.ToString ().Split ('\n').Where (line => line.StartsWith ("plays dead")));
+		Assert.Single (output.ToString ().Split ('\n'), line => line.StartsWith ("plays dead"));
 		Assert.Equal ("hiscore", ball.view);
 		Assert.Equal (0f, GameObject.Find ("Panel").transform.position.x);
 		Engine.Frame ();

@@ -32,7 +32,6 @@ namespace UnityEngine
 			var map = new Dictionary<Object, Object> ();
 			var root = GameObject.clone ((GameObject)(Object)original, null, map);
 			root.name = original.name + "(Clone)";
-			root.prefab = false;
 			foreach (var pair in map.Where (p => p.Key is Component && !(p.Key is Transform)))
 				for (var t = pair.Key.GetType (); t != typeof (Component); t = t.BaseType)
 					foreach (var f in t.GetFields (BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)) {

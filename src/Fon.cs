@@ -14,7 +14,8 @@ public class Fon : MonoBehaviour
 		if (sound.sound) {
 			this.GetComponent<AudioSource> ().volume = GameObject.Find ("Main Camera").GetComponent<move_ball> ().VolumeFon.value;
 			GameObject.Find ("sound").GetComponent<AudioSource> ().volume = GameObject.Find ("Main Camera").GetComponent<move_ball> ().VolumeFon.value;
-			this.GetComponent<AudioSource> ().PlayOneShot (AudioFon);
+			this.GetComponent<AudioSource> ().clip = AudioFon;
+			this.GetComponent<AudioSource> ().Play ();
 			this.GetComponent<AudioSource> ().loop = true;
 		}
 	}

@@ -29,6 +29,7 @@ public class HiScore : MonoBehaviour
            
             db.cmd_db = new Mono.Data.Sqlite.SqliteCommand("select max(score) from HiScore ;", db.con_db);
             db.rdr = db.cmd_db.ExecuteReader(); 
+            db.rdr.Read();
 
          if (int.Parse(db.rdr[0].ToString()) < x) 
            {

@@ -94,6 +94,7 @@ public class ListOfScore : MonoBehaviour {
 			y -= 0.65f;
 
 		}
+		db.rdr.Close ();
 	}
 	public void scrit2(){
 		glavMenu.SetActive (true);

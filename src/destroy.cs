@@ -4,11 +4,11 @@ public class destroy : MonoBehaviour
 {
 
 	/// <summary>
-	/// Anything that enters this trigger is removed, looked up by its name.
+	/// Anything that enters this trigger is removed.
 	/// </summary>
 	void OnTriggerEnter2D(Collider2D col_enter)
 	{
-		Destroy (GameObject.Find(col_enter.name));
+		Destroy (col_enter.gameObject);
 	}
 
 }

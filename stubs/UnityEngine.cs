@@ -287,7 +287,10 @@ namespace UnityEngine
 	{
 		public float volume = 1;
 		public bool loop;
+		public AudioClip clip;
 		public void PlayOneShot (AudioClip clip) { Console.WriteLine ("plays " + clip.name + " at volume " + volume.ToString (System.Globalization.CultureInfo.InvariantCulture)); }
+		// Plays clip; the engine repeats it while loop is set.
+		public void Play () { PlayOneShot (clip); }
 	}
 
 	public class SpriteRenderer : Component

@@ -87,9 +87,11 @@ public class round : game {
 
 	[Fact]
 	public void what_enters_destroy_is_removed () {
+		var above = UnityEngine.Object.Instantiate (ball.bariers [0]);
 		var copy = UnityEngine.Object.Instantiate (ball.bariers [0]);
 		GameObject.Find ("destroy").SendMessage ("OnTriggerEnter2D", copy.GetComponent<Collider2D> ());
 		Assert.False (copy);
+		Assert.True (above);
 	}
 
 	[Fact]

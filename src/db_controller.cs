@@ -73,7 +73,7 @@ public class db_controller : MonoBehaviour
 		}
 		catch (Exception e)
 		{
-			text.text = e.Message.ToString()+"                                                                 "+ e.ToString();
+			text.text = e.Message+"                                                                 "+ e.ToString();
 		}
 	}
 }
